@@ -59,10 +59,11 @@ namespace NgSuccession
                     runs.Add(new KeyValuePair<Point, int>(run.Key, run.Value + 1));
                 }
             }
-            // A defect on no kept location, nor on one started in this push, starts a run of 1.
+            // A defect on no location of runs, which holds the kept locations it could fall on and
+            // the ones started in this push, starts a run of 1.
             foreach (Point p in locs)
             {
-                if (!this._runs.Any(r => this.IsSameLoc(p, r.Key)) && !runs.Any(r => this.IsSameLoc(p, r.Key)))
+                if (!runs.Any(r => this.IsSameLoc(p, r.Key)))
                 {
                     runs.Add(new KeyValuePair<Point, int>(p, 1));
                 }
