@@ -97,22 +97,22 @@ namespace DalleVia
                         // Existing keys are overwritten one by one instead of replacing the
                         // instance, so judges that already hold _Instance see the new items. A
                         // name missing from the file throws and lands in the catch.
-                        _Instance._dic["broke"] = d.GetItem("broke");
-                        _Instance._dic["leakage"] = d.GetItem("leakage");
-                        _Instance._dic["wide"] = d.GetItem("wide");
-                        _Instance._dic["break"] = d.GetItem("break");
-                        _Instance._dic["offset"] = d.GetItem("offset");
-                        _Instance._dic["maindefect"] = d.GetItem("maindefect");
+                        Instance._dic["broke"] = d.GetItem("broke");
+                        Instance._dic["leakage"] = d.GetItem("leakage");
+                        Instance._dic["wide"] = d.GetItem("wide");
+                        Instance._dic["break"] = d.GetItem("break");
+                        Instance._dic["offset"] = d.GetItem("offset");
+                        Instance._dic["maindefect"] = d.GetItem("maindefect");
 
-                        _Instance._dic["weak"] = d.GetItem("weak");
+                        Instance._dic["weak"] = d.GetItem("weak");
 
-                        _Instance._dic["dpoffset"] = d.GetItem("dpoffset");
-                        _Instance._dic["nodal"] = d.GetItem("nodal");
-                        _Instance._dic["edgebroke"] = d.GetItem("edgebroke");
-                        _Instance._dic["any"] = d.GetItem("any");
-                        _Instance._dic["rough"] = d.GetItem("rough");
-                        _Instance._dic["niuqu"] = d.GetItem("niuqu");
-                        _Instance._dic["poserror"] = d.GetItem("poserror");
+                        Instance._dic["dpoffset"] = d.GetItem("dpoffset");
+                        Instance._dic["nodal"] = d.GetItem("nodal");
+                        Instance._dic["edgebroke"] = d.GetItem("edgebroke");
+                        Instance._dic["any"] = d.GetItem("any");
+                        Instance._dic["rough"] = d.GetItem("rough");
+                        Instance._dic["niuqu"] = d.GetItem("niuqu");
+                        Instance._dic["poserror"] = d.GetItem("poserror");
                     }
                 }
                 else

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows;
 using aoi.Camera;
 using DalleVia;
@@ -120,6 +121,8 @@ namespace DalleVia.Tests
                 HaltWarningSetting.Instance.Save(file);
                 HaltWarningSetting.Read(file + ".missing");
                 Assert.Null(judge.JudgeHalt(Pts(0, 0)));
+                // At startup Read may come before any use of Instance.
+                typeof(HaltWarningSetting).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 HaltWarningSetting.Read(file);
                 Assert.Equal(Pts(5, 5), (List<Point>)judge.JudgeHalt(Pts(5, 5)));
                 File.WriteAllText(file, "not a settings file");
