@@ -25,7 +25,7 @@ namespace DalleVia
             this.ParamName = name;
             // The fields are filled on Loaded, after InitializeComponent has created the named
             // controls.
-            this.Loaded += new RoutedEventHandler(Wide_Loaded);      
+            this.Loaded += new RoutedEventHandler(UC_Loaded);      
         }
         
         /// <summary>
@@ -33,7 +33,7 @@ namespace DalleVia
         /// </summary>
         /// <param name="sender">none, 无</param>
         /// <param name="e">paarameter of event, 无</param>
-        private void Wide_Loaded(object sender, RoutedEventArgs e)
+        private void UC_Loaded(object sender, RoutedEventArgs e)
         {
             if (this.ParamName == null)
             {
@@ -70,7 +70,7 @@ namespace DalleVia
             item.HaltCnt = j;
 
             double d = 0.0;
-            // double.TryParse uses the current culture, the same as ToString in Wide_Loaded, so
+            // double.TryParse uses the current culture, the same as ToString in UC_Loaded, so
             // the decimal separator matches.
             double.TryParse(this.txtTolerance.Text,out d);
             item.Tolerance = d;
