@@ -55,7 +55,7 @@ namespace DalleVia
         /// <returns>names, 各名称的集合。</returns>
         public List<string> GetJudges()
         {
-            return this._judges.Keys.ToList<String>();
+            return this._judges.Keys.ToList();
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace DalleVia
         } 
 
         /// <summary>
-        /// // Acquire the specific HALT or WARNING judges through defect names. 通过缺点名称，获得具体的HALT, WARNING缺点判别模块。
+        /// Acquire the specific HALT or WARNING judges through defect names. 通过缺点名称，获得具体的HALT, WARNING缺点判别模块。
         /// </summary>
         /// <param name="name">defect names</param>
         /// <returns>IHaltWarning,a unified interface for all defect types, from which full-functionality defect type can be derived from. 通过该接口，可以获得相应的缺点的功能。如离死灯个数报警，弱缺点集数统计等。</returns>
