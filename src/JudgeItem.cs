@@ -3,8 +3,8 @@ using System.Runtime.Serialization;
 namespace DalleVia
 {
     /// <summary>
-    /// IJudgeItem is the interface containing configuration-related functionalities of halting and warning functions of defects and their related contophers. 
-    /// IJudgeItem功能说明：一种非功能性的缺点警告或停机特性名称下配置信息的存储和管理。
+    /// JudgeItem is the class containing configuration-related functionalities of halting and warning functions of defects. 
+    /// JudgeItem功能说明：一种非功能性的缺点警告或停机特性名称下配置信息的存储和管理。
     /// </summary>
     public class JudgeItem : IJudgeItem
     {
